@@ -894,6 +894,7 @@ public class Mazzo : MonoBehaviour
 
         yield return new WaitForSeconds(1f);
 
+        StartCoroutine("RimuoviCoppieNemico2");
     }
 
 
