@@ -65,11 +65,11 @@ public class Retro : MonoBehaviour
 
     private void OnMouseDown()
     {
-        GameObject Mazzo = GameObject.Find("Mazzo");
-        GameObject Gestore = GameObject.Find("Gestore");
+        GameObject mazzo = GameObject.Find("Mazzo");
+        GameObject gestore = GameObject.Find("Gestore");
 
         //LA CARTA PESCATA DALL'AVVERSARIO ESCE DALLA SUA MANO E VA AL CENTRO.
-        nome = Mazzo.GetComponent<Mazzo>().estrai();
+        nome = mazzo.GetComponent<Mazzo>().estrai();
         this.gameObject.tag = "Untagged";
         GetComponent<BoxCollider2D>().enabled = false;
         posizione = new Vector3(0, 0.5f, 0);
@@ -94,8 +94,8 @@ public class Retro : MonoBehaviour
             {
                 quantecarte = int.Parse(nome.Remove(2));
             }
-            Gestore.GetComponent<Gestore>().nomicarteselezionate[0] = quantecarte;
-            Gestore.GetComponent<Gestore>().carteselezionate = 1;
+            gestore.GetComponent<Gestore>().nomicarteselezionate[0] = quantecarte;
+            gestore.GetComponent<Gestore>().carteselezionate = 1;
 
             GameObject[] nemici = GameObject.FindGameObjectsWithTag("Nemico");
             for (int i = 0; i < nemici.Length; i++)
@@ -103,14 +103,14 @@ public class Retro : MonoBehaviour
                 nemici[i].GetComponent<BoxCollider2D>().enabled = false;
             }
 
-            Mazzo.GetComponent<Mazzo>().riposizionascelta();
+            mazzo.GetComponent<Mazzo>().riposizionascelta();
         }
         else
         {
             //IL 9 VA NELLA MANO DEL GIOCATORE E TOCCA ALL'AVVERSARIO.
-            Gestore.GetComponent<Gestore>().riposizionacartenemichebase();
-            Gestore.GetComponent<Gestore>().riposizionacarte();
-            Mazzo.GetComponent<Mazzo>().StartCoroutine("pesca");
+            gestore.GetComponent<Gestore>().riposizionacartenemichebase();
+            gestore.GetComponent<Gestore>().riposizionacarte();
+            mazzo.GetComponent<Mazzo>().StartCoroutine("pesca");
         }
     }
 }

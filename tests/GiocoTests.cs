@@ -86,7 +86,7 @@ public class GiocoTests : Prova
         Assert.DoesNotContain(Partita.Carte("Player"), c => Partita.Valore(c) == 9);
         Assert.All(Partita.Carte("Player"), c => Assert.True(c.transform.position.y < -2.9f && !Partita.Toccabile(c)));
         Assert.All(Partita.Carte("Nemico"), c => Assert.True(Partita.Toccabile(c)));
-        Assert.True(Partita.Trova<Scurisci>("Scurisci").attiva);
+        Assert.InRange(Partita.Trova<SpriteRenderer>("Scurisci").color.a, 0.45f, 0.55f);
         Assert.True(Partita.Visibile("turnomio"));
         Assert.False(Partita.Visibile("trova"));
     }
@@ -238,11 +238,12 @@ public class GiocoTests : Prova
         Program.Avanza(0);
         GameObject mazzo = GameObject.Find("Mazzo");
 
-        Assert.Null(Program.Comando("Rigioca"));
+        Scena.pulsanti.Single(p => p.Key.name == "Rigioca").Value();
+        Engine.Run(1.1f);
         Assert.Equal("Gioco", Engine.sceneName);
         Assert.NotSame(mazzo, GameObject.Find("Mazzo"));
-        Assert.NotEmpty(Partita.Carte("Player"));
-        Assert.NotEmpty(Partita.Carte("Nemico"));
+        Engine.Run(11.9f);
+        Assert.Equal(19, Partita.Carte("Player").Length);
 
         Assert.Null(Program.Comando("menu2"));
         Assert.Equal("Menu", Engine.sceneName);
