@@ -18,10 +18,12 @@ public static class Program
 
     public static void Main(string[] args)
     {
-        int seme;
-        if (args.Any(a => int.TryParse(a, out seme)))
+        foreach (string argomento in args)
         {
-            UnityEngine.Random.InitState(int.Parse(args.First(a => int.TryParse(a, out seme))));
+            if (int.TryParse(argomento, out int seme))
+            {
+                UnityEngine.Random.InitState(seme);
+            }
         }
         Scena.Registra();
         Engine.LoadScene(args.Contains("GDPR") ? "GDPR" : "Gioco");

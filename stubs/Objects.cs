@@ -1,6 +1,5 @@
 // Stand-in for Unity's object model (not Unity's code): Object, GameObject, Component, Behaviour,
 // MonoBehaviour and Transform, with only the members the game's scripts and the host example call.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -2,9 +2,7 @@
 // PlayerPrefs (ints kept in a file in the working folder), Resources, Application, the Android
 // plugin bridge, AudioSource, SpriteRenderer, BoxCollider2D, Sprite and WaitForSeconds. What the
 // device would do (sound, open a URL, call Java) goes to Engine.log.
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 
 namespace UnityEngine
