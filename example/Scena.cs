@@ -71,7 +71,8 @@ public static class Scena
         GameObject retro = Prefab("Retro", 0.35f);
         retro.AddComponent<BoxCollider2D>().enabled = false;
         retro.AddComponent<Retro>().dimensione = new Vector3(0.35f, 0.35f, 0.35f);
-        Prefab("Sparisci", 1);
+        // The vanishing effect's art is not in this code: its placeholder shows nothing.
+        Prefab("Sparisci", 1).GetComponent<SpriteRenderer>().color = new Color(0, 0, 0, 0);
         Prefab("Coppa", 1);
         Engine.AddScene("Gioco", CostruisciGioco);
         Engine.AddScene("GDPR", CostruisciGDPR);

@@ -79,7 +79,14 @@ namespace UnityEngine
             Engine.log.Add("sound " + name);
         }
 
-        public void Stop() => playing = false;
+        public void Stop()
+        {
+            if (isPlaying)
+            {
+                Engine.log.Add("stopped " + name);
+            }
+            playing = false;
+        }
     }
 
     public class Sprite : Object

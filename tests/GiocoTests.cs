@@ -64,6 +64,8 @@ public class GiocoTests : Prova
 
         Partita.Tocca(altre[0]);
         Assert.False(altre[0].GetComponent<Carta>().seleziona);
+        string[] scelte = Program.Schermo().Split('\n').Where(r => r.EndsWith("picked")).ToArray();
+        Assert.True(scelte.Length == 2 && !scelte.Any(r => r.Contains(altre[0].name)));
         Assert.Equal(new[] { Partita.Valore(altre[1]), Partita.Valore(altre[2]), 0 }, gestore.nomicarteselezionate.Take(3));
         Assert.Equal(1, altre[2].GetComponent<Carta>().posizionevettore);
         Partita.Tocca(altre[1]);
@@ -225,6 +227,7 @@ public class GiocoTests : Prova
         Assert.Contains(Engine.log, l => l.StartsWith("interstitial ad shown"));
         Assert.False(Partita.Trova<AudioSource>("SottofondoGioco").isPlaying);
         Assert.Equal(1, PlayerPrefs.GetInt("Partite"));
+        Assert.DoesNotContain("Sparisci", Program.Schermo());
     }
 
     [Fact]

@@ -65,7 +65,7 @@ public class SchermateTests : Prova
         Assert.Same(nove.GetComponent<Carta>().immagine, nove.GetComponent<SpriteRenderer>().sprite);
 
         Engine.Run(10);
-        Assert.Empty(Engine.log);
+        Assert.Equal(new[] { "stopped SottofondoGioco" }, Engine.log);
         Assert.False(Partita.Trova<AudioSource>("SottofondoGioco").isPlaying);
     }
 
