@@ -116,7 +116,7 @@ public static class Program
             Vector3 p = sprite[i].transform.position;
             righe.Add(string.Format(CultureInfo.InvariantCulture, "{0,3}. {1,-16} {2,-9} ({3:0.00}, {4:0.00}){5}", i + 1, sprite[i].name,
                 sprite[i].tag, p.x, p.y, collider != null && collider.enabled ? "  tap" : "")
-                + (sprite[i].GetComponent<Carta>() != null && sprite[i].GetComponent<Carta>().seleziona ? "  picked" : ""));
+                + (sprite[i].GetComponent<Carta>()?.seleziona == true ? "  picked" : ""));
         }
         return string.Join(Environment.NewLine, righe);
     }
