@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -404,7 +405,7 @@ public class Carta : MonoBehaviour
 
 
 
-    private void OnMouseDown()
+    private IEnumerator OnMouseDown()
     {
         // Ignores clicks that land on UI elements over the card.
         if (EventSystem.current.IsPointerOverGameObject() == false)
@@ -414,8 +415,8 @@ public class Carta : MonoBehaviour
                 if (attendi == false)
                 {
                     bool controlla;
-                    // Waits for every other "Player" card to drop attendi; this loop runs inside a
-                    // single frame, so if another card keeps attendi set the game stops here.
+                    // Waits for every other "Player" card to drop attendi, one frame at a time, as
+                    // OnMouseDown runs as a coroutine.
                     do
                     {
                         controlla = false;
@@ -426,6 +427,10 @@ public class Carta : MonoBehaviour
                             {
                                 controlla = true;
                             }
+                        }
+                        if (controlla == true)
+                        {
+                            yield return null;
                         }
                     } while (controlla == true);
 

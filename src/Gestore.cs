@@ -431,16 +431,16 @@ public class Gestore : MonoBehaviour
         // For 10, 8, 6, 4 and 2 cards, the row tables use half-step angles (±2.5, ±7.5, and so
         // on), so no card in an even-count row is upright. The 9-card row reuses the whole-degree
         // fan angles.
-        rotazionibase10[0]=Quaternion.Euler(0,0,-22.5f);
-        rotazionibase10[1]=Quaternion.Euler(0,0,-17.5f);
-        rotazionibase10[2]=Quaternion.Euler(0,0,-12.5f);
-        rotazionibase10[3]=Quaternion.Euler(0,0,-7.5f);
-        rotazionibase10[4]=Quaternion.Euler(0,0,-2.5f);
-        rotazionibase10[5]=Quaternion.Euler(0,0,2.5f);
-        rotazionibase10[6]=Quaternion.Euler(0,0,7.5f);
-        rotazionibase10[7]=Quaternion.Euler(0,0,12.5f);
-        rotazionibase10[8]=Quaternion.Euler(0,0,17.5f);
-        rotazionibase10[9]=Quaternion.Euler(0,0,22.5f);
+        rotazionibase10[0]=Quaternion.Euler(0,0,22.5f);
+        rotazionibase10[1]=Quaternion.Euler(0,0,17.5f);
+        rotazionibase10[2]=Quaternion.Euler(0,0,12.5f);
+        rotazionibase10[3]=Quaternion.Euler(0,0,7.5f);
+        rotazionibase10[4]=Quaternion.Euler(0,0,2.5f);
+        rotazionibase10[5]=Quaternion.Euler(0,0,-2.5f);
+        rotazionibase10[6]=Quaternion.Euler(0,0,-7.5f);
+        rotazionibase10[7]=Quaternion.Euler(0,0,-12.5f);
+        rotazionibase10[8]=Quaternion.Euler(0,0,-17.5f);
+        rotazionibase10[9]=Quaternion.Euler(0,0,-22.5f);
         rotazioni10nemiche[0]=Quaternion.Euler(0,0,-25);
         rotazioni10nemiche[1]=Quaternion.Euler(0,0,-20);
         rotazioni10nemiche[2]=Quaternion.Euler(0,0,-15);
@@ -451,16 +451,16 @@ public class Gestore : MonoBehaviour
         rotazioni10nemiche[7]=Quaternion.Euler(0,0,15);
         rotazioni10nemiche[8]=Quaternion.Euler(0,0,20);
         rotazioni10nemiche[9]=Quaternion.Euler(0,0,25);
-        rotazionibasenemiche10[0]=Quaternion.Euler(0,0,22.5f);
-        rotazionibasenemiche10[1]=Quaternion.Euler(0,0,17.5f);
-        rotazionibasenemiche10[2]=Quaternion.Euler(0,0,12.5f);
-        rotazionibasenemiche10[3]=Quaternion.Euler(0,0,7.5f);
-        rotazionibasenemiche10[4]=Quaternion.Euler(0,0,2.5f);
-        rotazionibasenemiche10[5]=Quaternion.Euler(0,0,-2.5f);
-        rotazionibasenemiche10[6]=Quaternion.Euler(0,0,-7.5f);
-        rotazionibasenemiche10[7]=Quaternion.Euler(0,0,-12.5f);
-        rotazionibasenemiche10[8]=Quaternion.Euler(0,0,-17.5f);
-        rotazionibasenemiche10[9]=Quaternion.Euler(0,0,-22.5f);
+        rotazionibasenemiche10[0]=Quaternion.Euler(0,0,-22.5f);
+        rotazionibasenemiche10[1]=Quaternion.Euler(0,0,-17.5f);
+        rotazionibasenemiche10[2]=Quaternion.Euler(0,0,-12.5f);
+        rotazionibasenemiche10[3]=Quaternion.Euler(0,0,-7.5f);
+        rotazionibasenemiche10[4]=Quaternion.Euler(0,0,-2.5f);
+        rotazionibasenemiche10[5]=Quaternion.Euler(0,0,2.5f);
+        rotazionibasenemiche10[6]=Quaternion.Euler(0,0,7.5f);
+        rotazionibasenemiche10[7]=Quaternion.Euler(0,0,12.5f);
+        rotazionibasenemiche10[8]=Quaternion.Euler(0,0,17.5f);
+        rotazionibasenemiche10[9]=Quaternion.Euler(0,0,22.5f);
         rotazioni9[0]=Quaternion.Euler(0,0,20);
         rotazioni9[1]=Quaternion.Euler(0,0,15);
         rotazioni9[2]=Quaternion.Euler(0,0,10);
@@ -793,10 +793,6 @@ public class Gestore : MonoBehaviour
                     carte[j].GetComponent<BoxCollider2D>().enabled=false;
                     carte[j].GetComponent<Carta>().attivaselezione=false;
                 }
-                 // The layout runs while the matched player card still exists. Destroy takes
-                 // effect only at the end of the frame, so the count found here still includes
-                 // that card.
-                 riposizionacartebase();
                         if(ultimacarta==false){
                         turnomio.GetComponent<appari>().attiva=true;
                         turnomio.GetComponent<appari>().enabled=true;
@@ -810,9 +806,13 @@ public class Gestore : MonoBehaviour
                 for(int h=0;h<carte.Length;h++){
                 if(carte[h].GetComponent<Carta>().seleziona==true){
                 GameObject sparisci2=Instantiate(Resources.Load("Sparisci")as GameObject,carte[h].transform.position,carte[h].transform.rotation) as GameObject;
+                carte[h].tag="Untagged";
                 Destroy(carte[h]);
                 }
                 }
+                 // Destroy takes effect only at the end of the frame, so the matched card is
+                 // untagged first and the layout counts only the cards that stay.
+                 riposizionacartebase();
                 
             }else{
             // ultimacarta is cleared on a mismatch. This means a wrong pick on the last card does

@@ -13,10 +13,14 @@ public class Interstitial : MonoBehaviour {
 	void Update () {
 	}
 
+	private void OnDestroy(){
+		interstitial.Destroy ();
+	}
+
 	private void RequestInterstitial(){
 		string adUnitId = "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX";
 
-		// Replaces any earlier ad object; Awake loads one ad per component instance.
+		// Awake loads the first ad, and each show loads the next one.
 		interstitial = new InterstitialAd ( adUnitId );
 		AdRequest request = new AdRequest.Builder ().Build ();
 		interstitial.LoadAd (request);
@@ -33,6 +37,7 @@ public class Interstitial : MonoBehaviour {
 
 		if (interstitial.IsLoaded ()) {
 			interstitial.Show ();
+			RequestInterstitial ();
 		}
 	}
 }

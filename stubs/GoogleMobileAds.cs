@@ -1,5 +1,5 @@
 // Stand-in for the Google Mobile Ads plugin (not its code): an interstitial that loads at once with
-// no network and, when shown, writes to Engine.log instead of showing an ad.
+// no network and, when shown, writes to Engine.log instead of showing an ad; a shown ad is spent.
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
@@ -23,6 +23,12 @@ namespace GoogleMobileAds.Api
 
         public bool IsLoaded() => loaded;
 
-        public void Show() => Engine.log.Add("interstitial ad shown (" + adUnitId + ")");
+        public void Show()
+        {
+            loaded = false;
+            Engine.log.Add("interstitial ad shown (" + adUnitId + ")");
+        }
+
+        public void Destroy() => loaded = false;
     }
 }

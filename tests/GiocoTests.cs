@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -71,8 +72,9 @@ public class GiocoTests : Prova
         Partita.Tocca(altre[1]);
         Partita.Tocca(altre[2]);
 
-        Partita.Tocca(coppia[0]);
-        Partita.Tocca(coppia[1]);
+        // Both taps in one frame: the second waits for the first pick to be reported.
+        Assert.True(Engine.Tap(coppia[0]) && Task.Run(() => Engine.Tap(coppia[1])).Wait(5000));
+        Engine.Run(0.5f);
         Assert.False(Engine.objects.Contains(coppia[0]) || Engine.objects.Contains(coppia[1]));
         Assert.Equal(0, gestore.carteselezionate);
         Assert.True(Partita.Suonato("Scompari"));
@@ -130,6 +132,7 @@ public class GiocoTests : Prova
         Assert.DoesNotContain(pescata, Engine.objects);
         Assert.Empty(Partita.Carte("Finish"));
         Program.Avanza(0);
+        Assert.Equal(0, Partita.Carte("Player").Sum(c => c.transform.position.x), 3);
         Assert.All(Partita.Carte("Nemico"), c => Assert.True(Partita.Toccabile(c)));
 
         for (Partita.Pesca(); Partita.Carte("Finish").Any(); Partita.Pesca())

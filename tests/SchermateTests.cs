@@ -39,6 +39,10 @@ public class SchermateTests : Prova
         Assert.Empty(Engine.log);
         Engine.Run(0.1f);
         Assert.Contains("interstitial ad shown (ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX)", Engine.log);
+
+        interstitial.mostra();
+        Engine.Run(0.35f);
+        Assert.Equal(2, Engine.log.Count(l => l.StartsWith("interstitial ad shown")));
     }
 
     [Fact]
