@@ -155,14 +155,14 @@ public class Carta : MonoBehaviour
                                 // The card value is read from the object name: one leading digit,
                                 // or two for the four names starting with 10. A name whose leading
                                 // characters are not digits makes int.Parse throw.
-                                int quantecarte = 0;
+                                int valore = 0;
                                 if (this.name != "10B(Clone)" && this.name != "10C(Clone)" && this.name != "10D(Clone)" && this.name != "10S(Clone)")
                                 {
-                                    quantecarte = int.Parse(this.name.Remove(1));
+                                    valore = int.Parse(this.name.Remove(1));
                                 }
                                 else
                                 {
-                                    quantecarte = int.Parse(this.name.Remove(2));
+                                    valore = int.Parse(this.name.Remove(2));
                                 }
 
 
@@ -170,7 +170,7 @@ public class Carta : MonoBehaviour
                                 // Writes the value at the current count in Gestore's array, then
                                 // posizionevettore keeps that index so a later deselect can remove
                                 // this exact entry.
-                                GameObject.Find("Gestore").GetComponent<Gestore>().nomicarteselezionate[GameObject.Find("Gestore").GetComponent<Gestore>().carteselezionate] = quantecarte;
+                                GameObject.Find("Gestore").GetComponent<Gestore>().nomicarteselezionate[GameObject.Find("Gestore").GetComponent<Gestore>().carteselezionate] = valore;
                                 posizionevettore = GameObject.Find("Gestore").GetComponent<Gestore>().carteselezionate++;
 
                                 GameObject.Find("Gestore").GetComponent<Gestore>().verificacoppia();
@@ -271,17 +271,17 @@ public class Carta : MonoBehaviour
                                 if (aggiungi == false)
                                 {
 
-                                    int quantecarte = 0;
+                                    int valore = 0;
                                     if (this.name != "10B(Clone)" && this.name != "10C(Clone)" && this.name != "10D(Clone)" && this.name != "10S(Clone)")
                                     {
-                                        quantecarte = int.Parse(this.name.Remove(1));
+                                        valore = int.Parse(this.name.Remove(1));
                                     }
                                     else
                                     {
-                                        quantecarte = int.Parse(this.name.Remove(2));
+                                        valore = int.Parse(this.name.Remove(2));
                                     }
 
-                                    GameObject.Find("Gestore").GetComponent<Gestore>().nomicarteselezionate[GameObject.Find("Gestore").GetComponent<Gestore>().carteselezionate] = quantecarte;
+                                    GameObject.Find("Gestore").GetComponent<Gestore>().nomicarteselezionate[GameObject.Find("Gestore").GetComponent<Gestore>().carteselezionate] = valore;
                                     posizionevettore = GameObject.Find("Gestore").GetComponent<Gestore>().carteselezionate++;
                                     // Same reporting as the deal phase, but checked through
                                     // verificacoppia2 for this phase.
@@ -420,10 +420,10 @@ public class Carta : MonoBehaviour
                     do
                     {
                         controlla = false;
-                        GameObject[] tag = GameObject.FindGameObjectsWithTag("Player");
-                        for (int i = 0; i < tag.Length; i++)
+                        GameObject[] carte = GameObject.FindGameObjectsWithTag("Player");
+                        for (int i = 0; i < carte.Length; i++)
                         {
-                            if (tag[i].GetComponent<Carta>().attendi == true && tag[i] != this.gameObject)
+                            if (carte[i].GetComponent<Carta>().attendi == true && carte[i] != this.gameObject)
                             {
                                 controlla = true;
                             }

@@ -950,24 +950,24 @@ public class Gestore : MonoBehaviour
             // the four "10" cards begin with two digits, so they keep two characters; every other
             // name keeps one. For example, "7C(Clone)" parses to 7 and "10S(Clone)" parses to 10.
             // A prefix that is not a number makes int.Parse throw.
-            int selezionatacarteselezionata=0;
+            int valore1=0;
                         if(carte[i].name!="10B(Clone)" &&carte[i].name!="10C(Clone)"&&carte[i].name!="10D(Clone)" && carte[i].name!="10S(Clone)"){
-              selezionatacarteselezionata=int.Parse(carte[i].name.Remove(1));
+              valore1=int.Parse(carte[i].name.Remove(1));
           }else{
-              selezionatacarteselezionata=int.Parse(carte[i].name.Remove(2));
+              valore1=int.Parse(carte[i].name.Remove(2));
           }
             // Every ordered pair (i, j) with i != j is compared, so a hand of n cards costs
             // n*(n-1) comparisons; 10 cards means 90. One shared value is enough to set finito to
             // false.
             for(int j=0;j<carte.Length;j++){
                 if(i!=j){
-                    int selezionatacartemazzo=0;
+                    int valore2=0;
                         if(carte[j].name!="10B(Clone)" &&carte[j].name!="10C(Clone)"&&carte[j].name!="10D(Clone)" && carte[j].name!="10S(Clone)"){
-              selezionatacartemazzo=int.Parse(carte[j].name.Remove(1));
+              valore2=int.Parse(carte[j].name.Remove(1));
           }else{
-              selezionatacartemazzo=int.Parse(carte[j].name.Remove(2));
+              valore2=int.Parse(carte[j].name.Remove(2));
           }
-                    if(selezionatacarteselezionata==selezionatacartemazzo){
+                    if(valore1==valore2){
                         finito=false;
                     }
                 }

@@ -519,12 +519,12 @@ public class Mazzo : MonoBehaviour
     public bool verificaesistenzacoppiegiocatore()
     {
         int valore1, valore2;
-        bool vero = false;
+        bool esiste = false;
         GameObject[] cartegiocatore = GameObject.FindGameObjectsWithTag("Player");
 
         for (int i = 0; i < cartegiocatore.Length; i++)
         {
-            if (!vero)
+            if (!esiste)
             {
                 // Compares against the clone names, because Instantiate appends "(Clone)" to the
                 // prefab name.
@@ -539,7 +539,7 @@ public class Mazzo : MonoBehaviour
 
                 for (int j = 0; j < cartegiocatore.Length; j++)
                 {
-                    if (!vero)
+                    if (!esiste)
                     {
                         if (i != j)
                         {
@@ -554,7 +554,7 @@ public class Mazzo : MonoBehaviour
 
                             if (valore1 == valore2)
                             {
-                                vero = true;
+                                esiste = true;
                             }
 
                         }
@@ -563,7 +563,7 @@ public class Mazzo : MonoBehaviour
             }
         }
 
-        return vero;
+        return esiste;
     }
 
 

@@ -85,16 +85,16 @@ public class Retro : MonoBehaviour
             carta.tag = "Finish";
             carta.GetComponent<BoxCollider2D>().enabled = false;
 
-            int quantecarte = 0;
+            int valore = 0;
             if (nome != "10B(Clone)" && nome != "10C(Clone)" && nome != "10D(Clone)" && nome != "10S(Clone)")
             {
-                quantecarte = int.Parse(nome.Remove(1));
+                valore = int.Parse(nome.Remove(1));
             }
             else
             {
-                quantecarte = int.Parse(nome.Remove(2));
+                valore = int.Parse(nome.Remove(2));
             }
-            gestore.GetComponent<Gestore>().nomicarteselezionate[0] = quantecarte;
+            gestore.GetComponent<Gestore>().nomicarteselezionate[0] = valore;
             gestore.GetComponent<Gestore>().carteselezionate = 1;
 
             GameObject[] nemici = GameObject.FindGameObjectsWithTag("Nemico");
