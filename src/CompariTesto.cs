@@ -27,7 +27,7 @@ public class CompariTesto : MonoBehaviour
         {
             GetComponent<lampeggio>().enabled = false;
         }
-        else if (GetComponent<Text>().color.a > 0 == true)
+        else if (GetComponent<Text>().color.a > 0)
         {
             // Alpha falls 2 per second, about half a second from fully opaque.
             GetComponent<Text>().color += new Color(0, 0, 0, -2 * Time.deltaTime);

@@ -703,7 +703,7 @@ public class Gestore : MonoBehaviour
                 carteselezionate=0;
                 for(int h=0;h<carte.Length;h++){
                 if(carte[h].GetComponent<Carta>().seleziona){
-                GameObject sparisci=Instantiate(Resources.Load("Sparisci")as GameObject,carte[h].transform.position,carte[h].transform.rotation) as GameObject;
+                Instantiate(Resources.Load("Sparisci"),carte[h].transform.position,carte[h].transform.rotation);
                 Destroy(carte[h]);
                 }
                 }
@@ -805,7 +805,7 @@ public class Gestore : MonoBehaviour
                carteselezionate=0;
                 for(int h=0;h<carte.Length;h++){
                 if(carte[h].GetComponent<Carta>().seleziona==true){
-                GameObject sparisci2=Instantiate(Resources.Load("Sparisci")as GameObject,carte[h].transform.position,carte[h].transform.rotation) as GameObject;
+                Instantiate(Resources.Load("Sparisci"),carte[h].transform.position,carte[h].transform.rotation);
                 carte[h].tag="Untagged";
                 Destroy(carte[h]);
                 }

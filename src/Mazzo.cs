@@ -196,7 +196,7 @@ public class Mazzo : MonoBehaviour
         // never fully pair out. verificafinecarte and estrai test for the 9s accordingly.
         int j = Random.Range(32, 36);
 
-        GameObject carta = Instantiate(carte[j], new Vector3(0, 2, 0), carte[j].transform.rotation) as GameObject;
+        GameObject carta = Instantiate(carte[j], new Vector3(0, 2, 0), carte[j].transform.rotation);
         carta.GetComponent<BoxCollider2D>().enabled = false;
 
         retro.GetComponent<Retro>().nome = carta.name;
@@ -275,13 +275,13 @@ public class Mazzo : MonoBehaviour
                     // effect.
                     retro.GetComponent<Retro>().posizione = new Vector3(0, -3f, 0);
                     retro.GetComponent<Retro>().ruota = true;
-                    retro.GetComponent<SpriteRenderer>().sortingOrder = (cartaamico);
+                    retro.GetComponent<SpriteRenderer>().sortingOrder = cartaamico;
                     retro.GetComponent<Retro>().posizione = posizioniiniziali[cartaamico];
                     retro.GetComponent<Retro>().rotazione = rotazioniiniziali[cartaamico];
                     // A random live index. The chosen prefab is instantiated for the player, then
                     // removed from carte, so carte ends up holding exactly the opponent's cards.
                     j = Random.Range(0, n);
-                    carta = Instantiate(carte[j], posizioniiniziali[cartaamico], carte[j].transform.rotation) as GameObject;
+                    carta = Instantiate(carte[j], posizioniiniziali[cartaamico], carte[j].transform.rotation);
 
                     retro.GetComponent<Retro>().nome = carta.name;
                     cartaamico++;
@@ -305,13 +305,13 @@ public class Mazzo : MonoBehaviour
                     retro.GetComponent<Retro>().posizione = new Vector3(0, -3f, 0);
                     retro.GetComponent<Retro>().ruota = true;
 
-                    retro.GetComponent<SpriteRenderer>().sortingOrder = (cartaamico);
+                    retro.GetComponent<SpriteRenderer>().sortingOrder = cartaamico;
 
                     retro.GetComponent<Retro>().posizione = posizioniiniziali[cartaamico];
                     retro.GetComponent<Retro>().rotazione = rotazioniiniziali[cartaamico];
 
                     j = Random.Range(0, n);
-                    carta = Instantiate(carte[j], posizioniiniziali[cartaamico], carte[j].transform.rotation) as GameObject;
+                    carta = Instantiate(carte[j], posizioniiniziali[cartaamico], carte[j].transform.rotation);
                     retro.GetComponent<Retro>().nome = carta.name;
                     cartaamico++;
 
@@ -790,7 +790,7 @@ public class Mazzo : MonoBehaviour
     {
         int j = Random.Range(0, n);
 
-        GameObject carta = Instantiate(carte[j], new Vector3(0, 0.5f, 0), carte[j].transform.rotation) as GameObject;
+        GameObject carta = Instantiate(carte[j], new Vector3(0, 0.5f, 0), carte[j].transform.rotation);
         carta.GetComponent<Carta>().posizione = new Vector3(0, 0.5f, 0);
         carta.transform.localScale = new Vector3(0.6f, 0.6f, 0);
         carta.GetComponent<Carta>().dimensione = new Vector3(0.6f, 0.6f, 0);
